@@ -538,12 +538,12 @@ namespace MIVOTO.Shared.Common
                     {
                         strLine += DR[ColumnName].ToString() + FieldSplitChar;
                     }
-                    strLine += RowSplitChar;
 
                     // 끝에 필드분리 제거
                     strLine = strLine.Substring(0, strLine.Length - FieldSplitChar.Length);
+                    strLine += RowSplitChar;
 
-                    strReturn.AppendLine(strLine);
+                    strReturn.Append(strLine);
                 }
 
                 StreamManager.Writestring(SaveFileFullPath, strReturn.ToString(), encoding);
@@ -647,26 +647,21 @@ namespace MIVOTO.Shared.Common
             Encoding ks_c_5601_1987 = Encoding.GetEncoding("ks_c_5601-1987");
             int takeLength = ks_c_5601_1987.GetByteCount(Value);
 
-            if (Encoding.Default.GetByteCount(Value) <= 80)
+            if (takeLength <= 80)
             {
                 return new string[1] { Value };
             }
-            else if (Encoding.Default.GetByteCount(Value) > 80)
+            else if (takeLength > 80)
             {
                 byte[] getByte = ks_c_5601_1987.GetBytes(Value);
 
-                if (Convert.ToInt32(getByte[80].ToString()) > 127 || Convert.ToInt32(getByte[80].ToString()) == 10) //10진수로 변환해서 한글체크
+                // 앞에서부터 글자 단위로 세어 80번째 바이트가 한글의 뒷바이트인지 확인
+                int charEnd = 0;
+                while (charEnd < 80) charEnd += getByte[charEnd] > 127 ? 2 : 1;
+
+                if (charEnd > 80)
                 {
-                    if (getByte.Length > 81)
-                    {
-                        if (Convert.ToInt32(getByte[81].ToString()) > 127 || Convert.ToInt32(getByte[81].ToString()) == 10) //10진수로 변환해서 한글체크
-                        {
-
-                            return new string[2] { ks_c_5601_1987.GetString(getByte, 0, 79), ks_c_5601_1987.GetString(getByte, 79, takeLength-79) };
-                        }
-                    }
-
-                    return new string[2] { ks_c_5601_1987.GetString(getByte, 0, 80), ks_c_5601_1987.GetString(getByte, 80, takeLength-80) };
+                    return new string[2] { ks_c_5601_1987.GetString(getByte, 0, 79), ks_c_5601_1987.GetString(getByte, 79, takeLength-79) };
                 }
                 else
                 {
