@@ -27,7 +27,7 @@ namespace MIVOTO.Shared.Common.Tests
                     if (form == null) return;
                     timer.Stop();
                     result = read(form);
-                    if (form.Visible) form.Close();
+                    if (form.DialogResult == DialogResult.None) form.Close();
                 };
                 timer.Start();
                 show();

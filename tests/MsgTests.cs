@@ -53,6 +53,68 @@ namespace MIVOTO.Shared.Common.Tests
             Assert.Single(log.Split(new[] { "▶ UserName" }, StringSplitOptions.None).Skip(1));
         }
 
+        [Theory]
+        [InlineData("System.Web.Services.Protocols.SoapException: 서버에서 요청을 처리할 수 없습니다. ---> NeedUpdateException: 1.2", "업데이트 알림|응용프로그램이 업데이트 되었습니다\r\n\r\n프로그램을 다시 시작하세요\r\n\r\nNeedUpdateException: 1.2")]
+        [InlineData("(*)거래처를 선택하세요", "확인|[*] 거래처를 선택하세요")]
+        [InlineData("서버에서 요청을 처리할 수 없습니다. ---> 재고가 부족합니다!P! 위치: 저장", "확인|[*] 재고가 부족합니다")]
+        [InlineData("System.Exception: 바깥 ---> 재고가 부족합니다!P!", "확인|[*] 재고가 부족합니다")]
+        [InlineData("PRIMARY KEY 제약 조건 'PK_ORDER'을(를) 위반했습니다.", "중복등록 에러|중복된 자료가 등록되었습니다\r\n\r\n다시 처리하시거나 이중등록을 확인하세요")]
+        public void ErrorShowsKnownMessagesInABox(string message, string shown)
+        {
+            File.Delete(ApplicationInformation.GetErrorLogFile());
+
+            Assert.Equal(shown, Modal.Read(() => Msg.Error(new Exception(message)), Modal.Caption));
+            Assert.False(File.Exists(ApplicationInformation.GetErrorLogFile()));
+        }
+
+        private static Button Press(Form box, string answer)
+        {
+            Button button = box.Controls.OfType<Button>().First(b => b.Text == answer);
+            button.PerformClick();
+            return button;
+        }
+
+        [Fact]
+        public void AlertsAndQuestions()
+        {
+            Assert.Equal("[확인]|[*] 저장되었습니다", Modal.Read(() => Msg.Alert("저장되었습니다"), Modal.Caption));
+            Assert.Equal("저장|[*] 저장되었습니다", Modal.Read(() => Msg.Alert("저장되었습니다", "저장"), Modal.Caption));
+
+            using (Form frm = new Form())
+            {
+                TextBox first = new TextBox { Parent = frm }, keyword = new TextBox { Parent = frm, Top = 30 };
+                frm.Show();
+                first.Focus();
+                Assert.Equal("[확인]|[*] 검색어를 입력하세요", Modal.Read(() => Msg.Keyword("검색어를 입력하세요", keyword), Modal.Caption));
+                Assert.True(keyword.Focused);
+            }
+
+            DialogResult answer = DialogResult.None;
+            Assert.Equal("[확인]|[*] 삭제할까요?", Modal.Read(() => answer = Msg.Confirm("삭제할까요?"), Modal.Caption));
+            Modal.Read(() => answer = Msg.Confirm("삭제할까요?"), box => Press(box, "Yes"));
+            Assert.Equal(DialogResult.Yes, answer);
+            Modal.Read(() => answer = Msg.Confirm("삭제할까요?", MessageBoxButtons.OKCancel), box => Press(box, "OK"));
+            Assert.Equal(DialogResult.OK, answer);
+        }
+
+        [Fact]
+        public void DebugShowsTextAndTables()
+        {
+            System.Data.DataTable table = CommonFunction.GetDataTableFromText("a\tb\r\nc\td");
+            table.TableName = "주문";
+
+            Msg.Debug("값 = 1");
+            Msg.Debug(table);
+
+            Form text = Application.OpenForms.Cast<Form>().Single(f => f.Text == "Debug Information");
+            Assert.Equal("값 = 1", text.Controls.OfType<MemoEdit>().Single().Text);
+            Form grid = Application.OpenForms.Cast<Form>().Single(f => f.Text == "주문");
+            Assert.Same(table, grid.Controls.OfType<DataGridView>().Single().DataSource);
+            Assert.True(text.Visible && grid.Visible);
+            text.Close();
+            grid.Close();
+        }
+
         private static int FreePort()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
