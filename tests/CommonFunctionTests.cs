@@ -144,6 +144,7 @@ namespace MIVOTO.Shared.Common.Tests
             Assert.Equal(new[] { "가나", "다라", "마" }, CommonFunction.GetWordArrayByByte("가나다라마", 4));
             Assert.Equal(new[] { "abcd", "efghij" }, CommonFunction.GetWordArrayByByte("abcdefghij", 4, true));
             Assert.Equal(new[] { "abcd", "ef" }, CommonFunction.GetWordArrayByByte("abcdefghij", 4, 6, false));
+            Assert.Equal(new[] { "가", "나" }, CommonFunction.GetWordArrayByByte("가나", 1));
         }
     }
 }

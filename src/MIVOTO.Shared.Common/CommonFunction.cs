@@ -745,7 +745,7 @@ namespace MIVOTO.Shared.Common
                 char tempChar = currentString[i];
                 currentLength += (char.GetUnicodeCategory(tempChar)).ToString() == "OtherLetter" ? 1.85 : 1;
 
-                if (currentLength > toLength)
+                if (currentLength > toLength && i > 0)
                 {
                     break;
                 }
