@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using MIVOTO.Shared.Stream;
 using System.Data;
 using System.Linq;
+using System.Globalization;
 
 namespace MIVOTO.Shared.Common
 {
@@ -212,7 +213,7 @@ namespace MIVOTO.Shared.Common
                 if (expr.IsMatch(CheckValue))
                 {
                     Match result = expr.Match(CheckValue);
-                    returns = result.Value.ToString();
+                    returns = result.Value;
                 }
                 else
                 {
@@ -691,11 +692,11 @@ namespace MIVOTO.Shared.Common
             {
                 byte[] getByte = ks_c_5601_1987.GetBytes(Value);
 
-                if (Convert.ToInt32(getByte[bytelength].ToString()) > 127 || Convert.ToInt32(getByte[bytelength].ToString()) == 10) //10진수로 변환해서 한글체크
+                if (getByte[bytelength] > 127 || getByte[bytelength] == 10) //10진수로 변환해서 한글체크
                 {
                     if (getByte.Length > bytelength + 1)
                     {
-                        if (Convert.ToInt32(getByte[bytelength + 1].ToString()) > 127 || Convert.ToInt32(getByte[bytelength + 1].ToString()) == 10) //10진수로 변환해서 한글체크
+                        if (getByte[bytelength + 1] > 127 || getByte[bytelength + 1] == 10) //10진수로 변환해서 한글체크
                         {
                             return new string[2] { ks_c_5601_1987.GetString(getByte, 0, bytelength), ks_c_5601_1987.GetString(getByte, bytelength, takeLength - bytelength) };
                         }
@@ -743,7 +744,7 @@ namespace MIVOTO.Shared.Common
             for (i = 0, charLength = currentString.Length; i < charLength; i++)
             {
                 char tempChar = currentString[i];
-                currentLength += (char.GetUnicodeCategory(tempChar)).ToString() == "OtherLetter" ? 1.85 : 1;
+                currentLength += char.GetUnicodeCategory(tempChar) == UnicodeCategory.OtherLetter ? 1.85 : 1;
 
                 if (currentLength > toLength && i > 0)
                 {
